@@ -1,0 +1,143 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows near-miss bonus text when passing traffic above speed 100, and counts combos from two near
+/// misses.
+/// </summary>
+public class endless_rightMiss : MonoBehaviour
+{
+    public GameObject TextObj;
+    public Text text;
+    public GameObject TextObj2;
+    public Text text2;
+    public GameObject combo;
+    public Text combo_text;
+    bool nearMissCollect;
+    bool nearMissCollect2;
+    bool flag;
+    public int i;
+    int combo_number;
+    float[] arrayOfnearmiss = new float[50];
+    // Use this for initialization
+    void Start()
+    {
+        flag = true;
+        i = 0;
+        nearMissCollect = false;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (Player1endlesshit.flag_1endless)
+        {
+            if (nearMissCollect)
+            {
+                // Both stamps hold scaled frame times, not clock times, so tt compares 17 and 15
+                // times the same deltaTime: 2 times deltaTime.
+                arrayOfnearmiss[0] = (Time.deltaTime * 15);
+            }
+            if (nearMissCollect2)
+            {
+                arrayOfnearmiss[1] = (Time.deltaTime * 17);
+
+            }
+
+            if (nearMissCollect == true && nearMissCollect2 == true)
+            {
+
+                float tt= arrayOfnearmiss[1] - arrayOfnearmiss[0];
+                // With tt equal to 2 times deltaTime, frame times of 0.005 to 0.05 seconds score a
+                // combo; slower or faster frames reset the combo.
+                if (tt> 0.01f && tt <= 0.1f)
+                {
+                    combo_number = combo_number + 1;
+                    combo.gameObject.SetActive(true);
+                    combo_text.text = " " + combo_number + "x";
+                    // score_flag 4 hands the combo count to Timeee_1way as a multiplier.
+                    Timeee_1way.multiplier = combo_number; Timeee_1way.score_flag = 4;
+                    tt = -1;
+                    nearMissCollect = false;
+                    nearMissCollect2 = false;
+                    arrayOfnearmiss[0] = 0;
+                    arrayOfnearmiss[1] = 0;
+                    // Hides the combo label and zeroes the count 2.5 seconds after each combo.
+                    Invoke("close_nito", 2.5f);
+
+                }
+
+
+                else
+                {
+                    nearMissCollect = false;
+                    nearMissCollect2 = false;
+                    combo_number = 0;
+                    arrayOfnearmiss[0] = 0;
+                    arrayOfnearmiss[1] = 0;
+                    combo.gameObject.SetActive(false);
+
+                }
+
+
+            }
+
+        }
+
+    }
+    public void close_nito()
+    {
+        combo.gameObject.SetActive(false);
+        combo_number = 0;
+    }
+    public void OnTriggerEnter(Collider collision)
+    {
+        if (collision.gameObject.tag == "Traffic")
+        {
+            if (RCCUIDashboardDisplay.speed_bike > 100) 
+
+            {
+				
+                // A distance of exactly 50 fails both first tests and awards the +100 text.
+                if (Timee.total_distance < 50)
+                {
+                    text.text = " +15.46";
+                    text2.text = " +15.46";
+                }
+                else if (Timee.total_distance > 50 && Timee.total_distance < 300)
+                {
+                    text.text = " +50.40";
+                    text2.text = " +50.40";
+                }
+                else
+                {
+                    text.text = " +100";
+                    text2.text = " +100";
+                }
+                if (Player1endlesshit.flag_1endless)
+                {
+                    // Because of the order of these checks, one trigger sets both flags, so a
+                    // single pass fills both stamps.
+                    if (!nearMissCollect)
+                        nearMissCollect = true;
+                    if (nearMissCollect)
+                    {
+                        nearMissCollect2 = true;
+                    }
+                }
+                TextObj2.gameObject.SetActive(true);
+                TextObj2.gameObject.GetComponent<Animator>().enabled = true;
+                TextObj2.gameObject.GetComponent<Animator>().SetBool("isRestarting", true);
+                // Restarts the clip from time 0 on the default layer so quick repeat passes replay
+                // it.
+                TextObj2.gameObject.GetComponent<Animator>().Play("New Animation 13", -1, 0f);
+                Timee.cash_flag = true;
+            }
+            else
+            {
+                TextObj.gameObject.SetActive(false);
+                TextObj2.gameObject.SetActive(false);
+            }
+        }
+    }
+}
