@@ -1,6 +1,8 @@
 [global::System.Serializable]
 public partial class TiltMover : global::UnityEngine.MonoBehaviour
 {
+	public UnityEngine.Vector3 moveDirection;
+	public float moveSpeed;
 	public TiltMover()
 	{
 		moveDirection = UnityEngine.Vector3.zero;
