@@ -330,8 +330,8 @@ public class TutorialTraffic : MonoBehaviour
 	}
 
 	public void plays(){
-		int sceneCheck = PlayerPrefs.GetInt ("Scene");
-		// GetInt returns 0 when "Scene" was never stored, so the default route is endless1.
+		int sceneCheck = PlayerPrefs.GetInt ("Sc");
+		// "Sc" is the mode saved by the menus: 1 (time trial) goes on to city_day, others to endless1.
 		if (sceneCheck == 1) {
 			SceneManager.LoadScene ("city_day");
 		} else {
