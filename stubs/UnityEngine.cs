@@ -274,7 +274,7 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven);
+        public static float Round(float f) => (float)Math.Round(f, MidpointRounding.ToEven) + 0f;
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
     }
 
