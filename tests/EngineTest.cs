@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,4 +30,30 @@ public abstract class EngineTest
         go.SetActive(true);
         return script;
     }
+
+    protected static Text Label(string name = "Text") => Obj(name).AddComponent<Text>();
+
+    // The race HUD with Timee and the labels and panels the scene gives it.
+    protected static Timee Hud() => Script<Timee>(t =>
+    {
+        t.text = Label("time");
+        t.cash12 = Label("cash");
+        t.distance = Label("distance");
+        t.finalcash12 = Label();
+        t.finaldistance = Label();
+        t.finaldistance2 = Label();
+        t.finalpoint = Label();
+        t.NearMissText = Label();
+        t.NearMissText2 = Label();
+        t.InGame = Obj("InGame");
+        t.GameOver = Obj("GameOver", active: false);
+        t.ResumeGame = Obj("ResumeGame");
+        t.HighestScore = Obj("HighestScore", active: false);
+        t.rateUs = Obj("rateUs", active: false);
+        t.videoAd = Obj("videoAd", active: false);
+        t.PausePanel = Obj("PausePanel");
+        t.TextObj = Obj("checkpoint popup", active: false);
+        t.TextObj.AddComponent<Animator>();
+        t.text_checkpointamount = Label();
+    });
 }
