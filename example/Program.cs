@@ -75,7 +75,7 @@ public static class Program
         hud.SetActive(true);
 
         // The checkpoint spawner, with one traffic car to copy.
-        GameObject traffic = Obj("TrafficCar", false);
+        GameObject traffic = Obj("TrafficCar");
         traffic.tag = "Traffic";
         traffic.AddComponent<Trafficcarforward>();
         Checkpoint checkpoint = Obj("Checkpoint").AddComponent<Checkpoint>();

@@ -74,6 +74,8 @@ namespace UnityEngine
 
         internal Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
+        public static GameObject Find(string name) => Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
+
         public static GameObject FindGameObjectWithTag(string tag) =>
             Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 
