@@ -110,6 +110,6 @@ namespace UnityEngine
 
         private static List<MonoBehaviour> Live() =>
             objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>())
-                .Where(b => b.enabled && b.gameObject.activeInHierarchy).ToList();
+                .Where(b => b.enabled).ToList();
     }
 }

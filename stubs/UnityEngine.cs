@@ -191,8 +191,13 @@ namespace UnityEngine
 
         public void Rotate(float xAngle, float yAngle, float zAngle) => rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
 
-        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo) =>
-            rotation = relativeTo == Space.World ? Quaternion.Euler(xAngle, yAngle, zAngle) * rotation : rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
+        public void Rotate(float xAngle, float yAngle, float zAngle, Space relativeTo)
+        {
+            if (relativeTo == Space.World)
+                rotation = Quaternion.Euler(xAngle, yAngle, zAngle) * rotation;
+            else
+                Rotate(xAngle, yAngle, zAngle);
+        }
 
         public void LookAt(Transform target)
         {

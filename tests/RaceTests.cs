@@ -272,14 +272,21 @@ public class RaceTests : EngineTest
         Assert.Equal("Loading", SceneManager.GetActiveScene().name);
     }
 
-    [Fact]
-    public void ResultsDoubleTheDistanceAndOnlyABetterCashIsAHighScore()
+    // A race whose time has run out, with the video panel open.
+    static Timee TimedOut()
     {
-        PlayerPrefs.SetFloat("TimeTrialPoint", 1000);
         Timee timee = Hud();
         Engine.Step(0.02f);
         Timee.timeLeft = -1;
         Engine.Step(0.02f);
+        return timee;
+    }
+
+    [Fact]
+    public void ResultsDoubleTheDistanceAndOnlyABetterCashIsAHighScore()
+    {
+        PlayerPrefs.SetFloat("TimeTrialPoint", 1000);
+        Timee timee = TimedOut();
         Timee.total_distance = 12.3f;
         Timee.near_missPoints = 30;
         Timee.cash_award = 999;
@@ -297,10 +304,7 @@ public class RaceTests : EngineTest
     [Fact]
     public void RewardedVideoContinuesOnlyWhenFinished()
     {
-        Timee timee = Hud();
-        Engine.Step(0.02f);
-        Timee.timeLeft = -1;
-        Engine.Step(0.02f);
+        Timee timee = TimedOut();
         Advertisement.readyZones.Add("rewardedVideoZone");
         Advertisement.result = ShowResult.Finished;
         timee.RwardedVideoButton();
