@@ -94,33 +94,31 @@ public class RaceTests : EngineTest
     }
 
     [Fact]
-    public void CheckpointGapsAre700UpToTwelveSpawnsAnd710After()
+    public void CheckpointGapsGrowWithTheSpawnCount()
     {
         GameObject player = Obj("Player", "Player");
         Script<Checkpoint>(c => c.car = new[] { Obj("Traffic car", "Traffic") });
         Engine.Step(0.02f);
-        float[] stops = { 400, 401, 1101, 1102 };
-        int[] counts = { 0, 1, 1, 2 };
-        for (int i = 0; i < stops.Length; i++)
+        void DriveTo(float z, int spawns)
         {
-            player.transform.position = new Vector3(20, 0, stops[i]);
+            player.transform.position = new Vector3(20, 0, z);
             Engine.Step(0.02f);
-            Assert.Equal(counts[i], Checkpoint.check_counter);
+            Assert.Equal(spawns, Checkpoint.check_counter);
         }
-
+        // Up to 3 spawns cars come 700 apart, 4 to 6 900, 7 to 12 1100, and 710 after.
+        DriveTo(400, 0);
+        DriveTo(401, 1);
+        DriveTo(1101, 1);
+        DriveTo(1102, 2);
+        Checkpoint.check_counter = 4;
+        DriveTo(1902, 4);
+        DriveTo(1903, 5);
+        Checkpoint.check_counter = 7;
+        DriveTo(3303, 7);
+        DriveTo(3304, 8);
         Checkpoint.check_counter = 13;
-        player.transform.position = new Vector3(20, 0, 2102);
-        Engine.Step(0.02f);
-        Assert.Equal(13, Checkpoint.check_counter);
-        player.transform.position = new Vector3(20, 0, 2103);
-        Engine.Step(0.02f);
-        Assert.Equal(14, Checkpoint.check_counter);
-        player.transform.position = new Vector3(20, 0, 2813);
-        Engine.Step(0.02f);
-        Assert.Equal(14, Checkpoint.check_counter);
-        player.transform.position = new Vector3(20, 0, 2814);
-        Engine.Step(0.02f);
-        Assert.Equal(15, Checkpoint.check_counter);
+        DriveTo(4104, 13);
+        DriveTo(4105, 14);
     }
 
     static NearRightMiss NearMiss() => Script<NearRightMiss>(n =>

@@ -45,7 +45,7 @@ public class Checkpoint : MonoBehaviour {
                 LastPosition = LastPosition + 400;
             }
         }
-        if (check_counter > 6 && check_counter <= 12)
+        else if (check_counter > 6 && check_counter <= 12)
         {
             if (playerobject.transform.position.z - LastPosition > 1000)
             {
@@ -55,9 +55,9 @@ public class Checkpoint : MonoBehaviour {
                 LastPosition = LastPosition + 100;
             }
         }
-        // The else pairs only with this check, so counts 0 to 12 also test the 400 gap. For counts
-        // up to 3 that gives 400 + 300 = 700 spacing.
-        if (check_counter > 12)
+        // After 7 to 12 spawns cars come about 1100 apart, after 12 about 710. Counts up to 3 take
+        // the 400 gap, so 400 + 300 = 700 spacing.
+        else if (check_counter > 12)
         {
             if (playerobject.transform.position.z - LastPosition > 700)
             {
