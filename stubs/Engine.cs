@@ -12,7 +12,7 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<(MonoBehaviour owner, string method, float due)> invokes = new List<(MonoBehaviour, string, float)>();
         private static readonly List<(MonoBehaviour owner, IEnumerator routine, float due, int frame)> coroutines = new List<(MonoBehaviour, IEnumerator, float, int)>();
-        // Scaled time since the reset: Invoke and WaitForSeconds count on it.
+        // Scaled time since the reset (Time.time): Invoke and WaitForSeconds count on it.
         internal static float clock;
         private static int frame;
 

@@ -261,6 +261,7 @@ namespace UnityEngine
     {
         public static float deltaTime;
         public static float timeScale = 1;
+        public static float time => Engine.clock;
     }
 
     public enum KeyCode { A, D, Escape }

@@ -97,23 +97,38 @@ public class EndlessTests : EngineTest
         Engine.Step(0.02f);
         RCCUIDashboardDisplay.speed_bike = 101;
         Timee.total_distance = 10;
-        miss.gameObject.SendMessage("OnTriggerEnter", Obj("car", "Traffic").AddComponent<Collider>());
+        void Pass() => miss.gameObject.SendMessage("OnTriggerEnter", Obj("car", "Traffic").AddComponent<Collider>());
+        Pass();
         Assert.Equal(" +15.46", miss.text.text);
         Assert.True(miss.TextObj2.activeSelf && Timee.cash_flag);
         Engine.Step(0.02f);
         Engine.Step(0.02f);
+        Assert.False(miss.combo.activeSelf);
+        Pass();
+        Engine.Step(0.02f);
         Assert.True(miss.combo.activeSelf);
         Assert.Equal(" 1x", miss.combo_text.text);
         Assert.Equal(1, Timeee_1way.multiplier);
+        Engine.Step(0.02f);
         Assert.Equal(100, Timeee_1way.near_missPoints);
         Assert.Equal(0, Timeee_1way.score_flag);
-        miss.gameObject.SendMessage("OnTriggerEnter", Obj("car", "Traffic").AddComponent<Collider>());
+        Pass();
+        Engine.Step(0.02f);
+        Pass();
         Engine.Step(0.02f);
         Engine.Step(0.02f);
         Assert.Equal(" 2x", miss.combo_text.text);
         Assert.Equal(300, Timeee_1way.near_missPoints);
         Engine.Run(2.5f);
         Assert.False(miss.combo.activeSelf);
+
+        // Near misses a second apart are no combo.
+        Pass();
+        Engine.Run(1f);
+        Pass();
+        Engine.Step(0.02f);
+        Assert.False(miss.combo.activeSelf);
+        Assert.Equal(300, Timeee_1way.near_missPoints);
 
         RCCUIDashboardDisplay.speed_bike = 90;
         miss.gameObject.SendMessage("OnTriggerEnter", Obj("car", "Traffic").AddComponent<Collider>());

@@ -32,15 +32,15 @@ public class endless_rightMiss : MonoBehaviour
     {
         if (Player1endlesshit.flag_1endless)
         {
-            if (nearMissCollect)
+            if (nearMissCollect && arrayOfnearmiss[0] == 0)
             {
-                // Both stamps hold scaled frame times, not clock times, so tt compares 17 and 15
-                // times the same deltaTime: 2 times deltaTime.
-                arrayOfnearmiss[0] = (Time.deltaTime * 15);
+                // The stamps hold the clock time of the frame each near miss is seen; a zero stamp
+                // is unset, so the first one keeps its time until the pair is judged.
+                arrayOfnearmiss[0] = Time.time;
             }
             if (nearMissCollect2)
             {
-                arrayOfnearmiss[1] = (Time.deltaTime * 17);
+                arrayOfnearmiss[1] = Time.time;
 
             }
 
@@ -48,8 +48,8 @@ public class endless_rightMiss : MonoBehaviour
             {
 
                 float tt= arrayOfnearmiss[1] - arrayOfnearmiss[0];
-                // With tt equal to 2 times deltaTime, frame times of 0.005 to 0.05 seconds score a
-                // combo; slower or faster frames reset the combo.
+                // Two near misses more than 0.01 and at most 0.1 seconds apart score a combo; any
+                // other gap resets the combo.
                 if (tt> 0.01f && tt <= 0.1f)
                 {
                     combo_number = combo_number + 1;
@@ -116,11 +116,10 @@ public class endless_rightMiss : MonoBehaviour
                 }
                 if (Player1endlesshit.flag_1endless)
                 {
-                    // Because of the order of these checks, one trigger sets both flags, so a
-                    // single pass fills both stamps.
+                    // The first near miss sets the first flag, the next one the second.
                     if (!nearMissCollect)
                         nearMissCollect = true;
-                    if (nearMissCollect)
+                    else
                     {
                         nearMissCollect2 = true;
                     }
