@@ -308,8 +308,18 @@ public class RaceTests : EngineTest
         timee.RwardedVideoButton();
         Assert.Equal(30f, Timee.timeLeft);
         Assert.Equal(1f, Time.timeScale);
-        Assert.True(timee.InGame.activeSelf);
+        Assert.True(timee.InGame.activeSelf && AccelerometerInput.flag);
         Assert.False(timee.videoAd.activeSelf);
+        Engine.Run(1f);
+        Assert.Equal("29", timee.text.text);
+
+        Timee.timeLeft = -1;
+        Engine.Step(0.02f);
+        Timee.setnovideoadd = 2;
+        Engine.Step(0.02f);
+        Assert.True(timee.InGame.activeSelf && AccelerometerInput.flag);
+        Engine.Run(1f);
+        Assert.Equal("29", timee.text.text);
 
         Advertisement.result = ShowResult.Skipped;
         timee.RwardedVideoButton();

@@ -304,6 +304,8 @@ public class Timee : MonoBehaviour
 
             timeLeft = 30;
             Time.timeScale = 1;
+            flag = true;
+            AccelerometerInput.flag = true;
             setnovideoadd = 0;
             flag_videoPanelCcomplete = false;
         }
@@ -582,9 +584,11 @@ public class Timee : MonoBehaviour
         videoAd.gameObject.SetActive(false);
         InGame.gameObject.SetActive(true);
 
-        // Continuing grants 30 s and unfreezes time.
+        // Continuing grants 30 s, unfreezes time and restarts the countdown and tilt.
         timeLeft = 30;
         Time.timeScale = 1;
+        flag = true;
+        AccelerometerInput.flag = true;
         setnovideoadd = 0;
         
     }
