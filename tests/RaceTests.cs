@@ -164,7 +164,7 @@ public class RaceTests : EngineTest
         NearRightMiss near = NearMiss();
         RCCUIDashboardDisplay.speed_bike = 120;
         float[] distances = { 49, 50, 51, 299, 300 };
-        string[] labels = { " +15.46", " +100", " +50.40", " +50.40", " +100" };
+        string[] labels = { " +15.46", " +50.40", " +50.40", " +50.40", " +100" };
         for (int i = 0; i < distances.Length; i++)
         {
             Timee.total_distance = distances[i];

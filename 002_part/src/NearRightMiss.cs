@@ -26,14 +26,14 @@ public class NearRightMiss : MonoBehaviour {
         {
             if (RCCUIDashboardDisplay.speed_bike > 100f)
             {
-                // The popup label depends on distance: under 50, between 50 and 300, or otherwise.
-                // Exactly 50 falls to the last branch. The label does not change the points added.
+                // The popup label depends on distance: under 50, from 50 up to 300, or otherwise.
+                // The label does not change the points added.
                 if (Timee.total_distance < 50f)
                 {
                     text.text = " +15.46";
                     text2.text = " +15.46";
                 }
-                else if (Timee.total_distance > 50f && Timee.total_distance<300f )
+                else if (Timee.total_distance >= 50f && Timee.total_distance<300f )
                 {
                     text.text = " +50.40";
                     text2.text = " +50.40";

@@ -98,13 +98,12 @@ public class endless_rightMiss : MonoBehaviour
 
             {
 				
-                // A distance of exactly 50 fails both first tests and awards the +100 text.
                 if (Timee.total_distance < 50)
                 {
                     text.text = " +15.46";
                     text2.text = " +15.46";
                 }
-                else if (Timee.total_distance > 50 && Timee.total_distance < 300)
+                else if (Timee.total_distance >= 50 && Timee.total_distance < 300)
                 {
                     text.text = " +50.40";
                     text2.text = " +50.40";
