@@ -63,8 +63,19 @@ public class WorldTests : EngineTest
 
         GameObject segment = Obj("segment");
         GameController.OnlyOnce = false;
-        GameController gate = Script<GameController>(g => g.transform.parent = segment.transform);
+        GameController gate = Script<GameController>(g =>
+        {
+            g.transform.parent = segment.transform;
+            g.CarCam = new[] { Obj("CarCam", active: false) };
+            g.car_inside = new[] { Obj("car_inside", active: false) };
+            g.Carbody = new[] { Obj("Carbody") };
+            g.LeftrareMirror = Obj("LeftrareMirror", active: false);
+            g.RccCarCam = Obj("RccCarCam");
+        });
         Assert.True(GameController.OnlyOnce);
+        Engine.Step(0.02f);
+        Assert.True(gate.CarCam[0].activeSelf && gate.car_inside[0].activeSelf && gate.LeftrareMirror.activeSelf);
+        Assert.False(gate.Carbody[0].activeSelf || gate.RccCarCam.activeSelf);
         gate.gameObject.SendMessage("OnTriggerEnter", Obj("Player", "Player").AddComponent<Collider>());
         Assert.Null(GameObject.Find("segment"));
         Assert.Null(GameObject.Find("GameController"));

@@ -15,7 +15,7 @@ public class GameController : MonoBehaviour
     public GameObject[] CarCam;
     public GameObject[] Carbody;
     public GameObject RccCarCam;
-    void start()
+    void Start()
     {
         // Indexes car_inside and Carbody by the length of CarCam, so both arrays need at least
         // that many entries.
