@@ -23,7 +23,7 @@ public class WorldTests : EngineTest
         for (int i = 1; i <= offsets.Length + 1; i++)
         {
             generator.gameObject.SendMessage("OnTriggerEnter", player);
-            GameObject spawned = GameObject.Find(i > offsets.Length ? "way1(Clone)" : "way" + i + "(Clone)");
+            GameObject spawned = GameObject.Find("way" + i % (offsets.Length + 1) + "(Clone)");
             Assert.Equal(1000 + (i > offsets.Length ? wrap : offsets[i - 1]), spawned.transform.position.z);
             Object.Destroy(spawned);
         }

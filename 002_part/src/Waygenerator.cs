@@ -97,12 +97,12 @@ public class Waygenerator : MonoBehaviour
             }
             else if (counter == 5)
             {
-                // After the fifth step the cycle restarts and respawns element 1 at 120 units
+                // After the fifth step the cycle restarts and spawns element 0 at 120 units
                 // ahead, so Ways needs at least six elements.
                 Vector3 curPos = transform.position;
                 index = 0;
                 WaysStatic[index].gameObject.SetActive(true);
-                Instantiate(WaysStatic[1].gameObject,
+                Instantiate(WaysStatic[index].gameObject,
                 curPos + new Vector3(0, 0, 120),
                 transform.rotation);
                 counter = 0;

@@ -156,12 +156,12 @@ public class beach_waygenerator : MonoBehaviour
             }
             else if (counter == 10)
             {
-                // On the last step the counter resets and element 1 is spawned again, so the cycle
+                // On the last step the counter resets and element 0 is spawned, so the cycle
                 // repeats from the start.
                 Vector3 curPos = transform.position;
                 index = 0;
                 WaysStatic[index].gameObject.SetActive(true);
-                Instantiate(WaysStatic[1].gameObject,
+                Instantiate(WaysStatic[index].gameObject,
                 curPos + new Vector3(0, 0, -120),
                 transform.rotation);
                 counter = 0;

@@ -77,11 +77,11 @@ public class jungle_waygenerator : MonoBehaviour
             {
                 Vector3 ParentPos = transform.position;
               
-                // Here counter wraps to 0 and this branch also spawns WaysStatic[1], so [1] comes
-                // twice in a row.
+                // Here counter wraps to 0 and this branch spawns WaysStatic[0]; the next trigger
+                // starts again at [1].
                 index = 0;
                 WaysStatic[index].gameObject.SetActive(true);
-                Instantiate(WaysStatic[1].gameObject, ParentPos + new Vector3(0, 0, 600), transform.rotation);
+                Instantiate(WaysStatic[index].gameObject, ParentPos + new Vector3(0, 0, 600), transform.rotation);
                 counter = 0;
 
 

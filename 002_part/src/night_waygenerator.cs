@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// This is the night spawner. Segments sit 300 units apart and the cycle runs through
-/// WaysStatic[1]..[10], so Ways needs at least eleven entries.
+/// WaysStatic[0]..[10], so Ways needs at least eleven entries.
 /// </summary>
 public class night_waygenerator : MonoBehaviour
 {
@@ -136,11 +136,11 @@ public class night_waygenerator : MonoBehaviour
             {
                 Vector3 ParentPos = transform.position;
                 
-                // At counter 10 both counters return to 0. This branch spawns WaysStatic[1], and
-                // the next trigger spawns WaysStatic[1] again.
+                // At counter 10 both counters return to 0. This branch spawns WaysStatic[0], and
+                // the next trigger starts again at WaysStatic[1].
                 index = 0;
                 WaysStatic[index].gameObject.SetActive(true);
-                Instantiate(WaysStatic[1].gameObject, ParentPos + new Vector3(0, 0, 300), transform.rotation);
+                Instantiate(WaysStatic[index].gameObject, ParentPos + new Vector3(0, 0, 300), transform.rotation);
                 counter = 0;
 
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// This is the snow spawner. Segments sit 600 units apart and the cycle covers WaysStatic[1]..[3],
+/// This is the snow spawner. Segments sit 600 units apart and the cycle covers WaysStatic[0]..[3],
 /// so Ways needs at least four entries.
 /// </summary>
 public class snow_waygenrator : MonoBehaviour
@@ -68,11 +68,11 @@ public class snow_waygenrator : MonoBehaviour
             {
                 Vector3 ParentPos = transform.position;
 
-                // At counter 3 the cycle wraps to 0. This branch spawns WaysStatic[1], and the
-                // next trigger spawns [1] again.
+                // At counter 3 the cycle wraps to 0. This branch spawns WaysStatic[0], and the
+                // next trigger starts again at [1].
                 index = 0;
                 WaysStatic[index].gameObject.SetActive(true);
-                Instantiate(WaysStatic[1].gameObject, ParentPos + new Vector3(0, 0, 600), transform.rotation);
+                Instantiate(WaysStatic[index].gameObject, ParentPos + new Vector3(0, 0, 600), transform.rotation);
                 counter = 0;
 
 
