@@ -156,6 +156,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Engine.clock + time));
 
+        public bool IsInvoking(string methodName) => Engine.invokes.Any(i => i.owner == this && i.method == methodName);
+
         public void StartCoroutine(IEnumerator routine) => Engine.Resume(this, routine);
 
         public static void print(object message) => Debug.Log(message);

@@ -26,7 +26,8 @@ public class carForwardTut : MonoBehaviour {
 			TutorialTraffic.BrakeeePressflag = 1;
 			TutorialTraffic.RacePressflag = 0;
 			transform.Translate (0 * Time.deltaTime, 0, 1 * Time.deltaTime * 10);
-			Invoke ("brakeapply", 0.1f);
+			if (!IsInvoking ("brakeapply"))
+				Invoke ("brakeapply", 0.1f);
 		} 
 		else if (carmoveflag == 3) {
 			transform.Translate (0 * Time.deltaTime, 0, 0);
