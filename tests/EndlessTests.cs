@@ -11,13 +11,6 @@ public class EndlessTests : EngineTest
         t.GameOver = Obj("GameOver", active: false);
     });
 
-    static GameObject Popup()
-    {
-        GameObject popup = Obj("popup", active: false);
-        popup.AddComponent<Animator>();
-        return popup;
-    }
-
     [Fact]
     public void EndlessRunScoresNearMissesAndEndsOnACrash()
     {
@@ -34,13 +27,7 @@ public class EndlessTests : EngineTest
             p.stuntsBtn = Obj("stunts");
         });
         Timeee_1way score = Score();
-        NearRightMiss near = Script<NearRightMiss>(n =>
-        {
-            n.TextObj = Obj("popup1");
-            n.text = Label();
-            n.TextObj2 = Popup();
-            n.text2 = Label();
-        });
+        NearRightMiss near = NearMiss();
         Time.timeScale = 0;
         Engine.Step(0.02f);
         Assert.Equal(1f, Time.timeScale);

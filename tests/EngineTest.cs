@@ -33,6 +33,22 @@ public abstract class EngineTest
 
     protected static Text Label(string name = "Text") => Obj(name).AddComponent<Text>();
 
+    // A hidden near-miss popup with the animator it plays.
+    protected static GameObject Popup()
+    {
+        GameObject popup = Obj("popup", active: false);
+        popup.AddComponent<Animator>();
+        return popup;
+    }
+
+    protected static NearRightMiss NearMiss() => Script<NearRightMiss>(n =>
+    {
+        n.TextObj = Obj("popup1");
+        n.text = Label();
+        n.TextObj2 = Popup();
+        n.text2 = Label();
+    });
+
     // The race HUD with Timee and the labels and panels the scene gives it.
     protected static Timee Hud() => Script<Timee>(t =>
     {

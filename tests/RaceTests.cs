@@ -121,15 +121,6 @@ public class RaceTests : EngineTest
         DriveTo(4105, 14);
     }
 
-    static NearRightMiss NearMiss() => Script<NearRightMiss>(n =>
-    {
-        n.TextObj = Obj("popup");
-        n.text = Label();
-        n.TextObj2 = Obj("popup2", active: false);
-        n.TextObj2.AddComponent<Animator>();
-        n.text2 = Label();
-    });
-
     [Fact]
     public void FastNearMissShowsThePopupAndScoresSlowPassHidesIt()
     {
