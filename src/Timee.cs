@@ -63,8 +63,8 @@ public class Timee : MonoBehaviour
     public Text text_checkpointamount;
     double lastInterval;
     int frames = 0;
-    float fps = 0;
-    float fps2 = 0;
+    float shown_cash = 0;
+    float shown_distance = 0;
     public static int score_flag = 0;
 
     public float updateInterval = 0.1f;
@@ -105,9 +105,10 @@ public class Timee : MonoBehaviour
     void OnGUI()
 
     {
-        // The labels show the rounded values that Update copies into fps and fps2.
-        cash12.text = string.Empty + fps.ToString("0") ;
-        distance.text = string.Empty + fps2.ToString("0") ;
+        // The labels show the rounded values that Update copies into shown_cash and
+        // shown_distance.
+        cash12.text = string.Empty + shown_cash.ToString("0") ;
+        distance.text = string.Empty + shown_distance.ToString("0") ;
     }
 
     void Update()
@@ -119,17 +120,17 @@ public class Timee : MonoBehaviour
             // 2 distance per second. 2 is a one-off +100 and then returns to 0, and 10 freezes
             // both. Other values change nothing.
             cash_award += Time.deltaTime;
-            fps = cash_award;
+            shown_cash = cash_award;
             total_distance += (Time.deltaTime / 4);
-            fps2 = total_distance;
+            shown_distance = total_distance;
         }
         else if (score_flag == 1)
         {
             cash_award += Time.deltaTime * 15;
-            fps = cash_award;
+            shown_cash = cash_award;
 
             total_distance += (Time.deltaTime *2);
-            fps2 = total_distance;
+            shown_distance = total_distance;
         }
 
 
@@ -139,7 +140,7 @@ public class Timee : MonoBehaviour
             print("2");
             {
                   cash_award += Time.deltaTime*15 +100;
-                fps = cash_award;
+                shown_cash = cash_award;
 
             }
             score_flag = 0;
@@ -149,9 +150,9 @@ public class Timee : MonoBehaviour
         else if (score_flag == 10)
         {
             cash_award = cash_award;
-            fps = cash_award;
+            shown_cash = cash_award;
             total_distance = total_distance;
-            fps2 = total_distance;
+            shown_distance = total_distance;
         }
 
 
@@ -179,7 +180,7 @@ public class Timee : MonoBehaviour
             // Each consumed cash_flag adds 100 plus one frame's share. Several triggers in the
             // same frame count once.
             cash_award += Time.deltaTime * 15 + 100;
-            fps = cash_award;
+            shown_cash = cash_award;
             cash_flag = false;
             player_cash = PlayerPrefs.GetInt("PlayerTotalCash");
         }
