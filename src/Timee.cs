@@ -149,9 +149,7 @@ public class Timee : MonoBehaviour
 
         else if (score_flag == 10)
         {
-            cash_award = cash_award;
             shown_cash = cash_award;
-            total_distance = total_distance;
             shown_distance = total_distance;
         }
 
@@ -224,21 +222,19 @@ public class Timee : MonoBehaviour
 
             setnovideoadd = 0;
             videoAd.gameObject.SetActive(false);
-            int localScore = near_missPoints;
 
             NearMissText.text = string.Empty + near_missPoints;
             NearMissText2.text = string.Empty + near_missPoints;
             finalcash12.text = string.Empty + cash_award.ToString("0");
             // Distance is shown as-is in km, then doubled for points. For example, 12.3 shows "12
             // km"; doubled it is 24.6, and with 30 near-miss points the score is 54.6, shown "55".
-            float shownDistance = total_distance;
-            finaldistance.text = string.Empty + shownDistance.ToString("0") + " km";
+            finaldistance.text = string.Empty + total_distance.ToString("0") + " km";
             // Doubling changes the static total itself, so building the results again doubles it
             // again.
             total_distance = total_distance * 2;
             finaldistance2.text = string.Empty + total_distance.ToString("0");
             // CHANGES FOR NEAR MISS ADDITION//
-            player_gameendpoint = localScore + total_distance;
+            player_gameendpoint = near_missPoints + total_distance;
 
 
             finalpoint.text = string.Empty + player_gameendpoint.ToString("0");
@@ -641,17 +637,15 @@ public class Timee : MonoBehaviour
 
 
         videoAd.gameObject.SetActive(false);
-        int localScore = near_missPoints;
 
         NearMissText.text = string.Empty + near_missPoints;
         NearMissText2.text= string.Empty + near_missPoints;
         finalcash12.text = string.Empty + cash_award.ToString("0");
-        float shownDistance = total_distance;
-        finaldistance.text = string.Empty + shownDistance.ToString("0") + " km";
+        finaldistance.text = string.Empty + total_distance.ToString("0") + " km";
         total_distance = total_distance * 2;
         finaldistance2.text = string.Empty + total_distance.ToString("0");
         // CHANGES FOR NEAR MISS ADDITION//
-        player_gameendpoint = localScore + total_distance;
+        player_gameendpoint = near_missPoints + total_distance;
     
 
         finalpoint.text = string.Empty + player_gameendpoint.ToString("0");
