@@ -86,7 +86,7 @@ public class Checkpoint : MonoBehaviour {
         check_counter++;
         // The car spawns 100 units ahead in a fixed lane x. The counter rises first, so the
         // thresholds advance with each spawn.
-        GameObject obj = Instantiate(car[Random.Range(0, car.Length)], new Vector3(18.13f, 147.4f, playerobject.transform.position.z + 100), Quaternion.identity) as GameObject;
+        Instantiate(car[Random.Range(0, car.Length)], new Vector3(18.13f, 147.4f, playerobject.transform.position.z + 100), Quaternion.identity);
         if (isgameOver)
             return;
     }
