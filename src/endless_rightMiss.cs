@@ -47,17 +47,16 @@ public class endless_rightMiss : MonoBehaviour
             if (nearMissCollect == true && nearMissCollect2 == true)
             {
 
-                float tt= arrayOfnearmiss[1] - arrayOfnearmiss[0];
+                float gap = arrayOfnearmiss[1] - arrayOfnearmiss[0];
                 // Two near misses more than 0.01 and at most 0.1 seconds apart score a combo; any
                 // other gap resets the combo.
-                if (tt> 0.01f && tt <= 0.1f)
+                if (gap > 0.01f && gap <= 0.1f)
                 {
                     combo_number = combo_number + 1;
                     combo.gameObject.SetActive(true);
                     combo_text.text = " " + combo_number + "x";
                     // score_flag 4 hands the combo count to Timeee_1way as a multiplier.
                     Timeee_1way.multiplier = combo_number; Timeee_1way.score_flag = 4;
-                    tt = -1;
                     nearMissCollect = false;
                     nearMissCollect2 = false;
                     arrayOfnearmiss[0] = 0;
