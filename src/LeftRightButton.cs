@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LeftRightButton : MonoBehaviour {
     public GameObject Car;
-    Quaternion Temp;
+    Quaternion StartRotation;
     public GameObject SteeringWheel;
 
 
@@ -12,7 +12,7 @@ public class LeftRightButton : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Keeps the starting wheel rotation so reset_g can restore it.
-        Temp = SteeringWheel.transform.rotation;
+        StartRotation = SteeringWheel.transform.rotation;
     }
     void FixedUpdate()
     {
@@ -38,7 +38,7 @@ public class LeftRightButton : MonoBehaviour {
     }
     void reset_g()
     {
-        SteeringWheel.transform.rotation = Temp;
+        SteeringWheel.transform.rotation = StartRotation;
     }
 
 }
