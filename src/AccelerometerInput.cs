@@ -62,15 +62,6 @@ public class AccelerometerInput : MonoBehaviour {
                         Bike.GetComponent<Animation>().PlayQueued("race");
                     }
 
-                    if (Input.acceleration.x > 0.1f && Input.acceleration.x < 0.2f)
-                    {
-
-                    }
-                    else
-                    {
-                        float Temp_rotation = DashboardCamera.transform.rotation.z;
-                    }
-
                     // Sideways speed scales with tilt. At x = 0.1 with a 0.02 s step, the shift is
                     // 0.1 × 20 × 0.02 = 0.04 units. GivingPos clamps the result.
                     transform.Translate(Input.acceleration.x * 20 * Time.deltaTime, 0, 0);
@@ -88,15 +79,6 @@ public class AccelerometerInput : MonoBehaviour {
                     else
                     {
                         Bike.GetComponent<Animation>().PlayQueued("race");
-                    }
-
-                    if (Input.acceleration.x < -0.1f && Input.acceleration.x > -0.2f)
-                    {
-
-                    }
-                    else
-                    {
-                        float Temp_rotation = DashboardCamera.transform.rotation.z;
                     }
 
                     transform.Translate(Input.acceleration.x * 20 * Time.deltaTime, 0, 0);
