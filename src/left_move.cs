@@ -46,7 +46,7 @@ public class left_move : MonoBehaviour
     public static bool flag_l = false;
     void false_flag()
     {
-        flag_l = false; ;
+        flag_l = false;
     }
     
 }

@@ -38,7 +38,7 @@ public class right_move : MonoBehaviour
    
     void false_flag()
     {
-        flagsss = false; ;
+        flagsss = false;
     }
 
 }
