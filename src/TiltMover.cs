@@ -1,26 +1,27 @@
-[global::System.Serializable]
-public partial class TiltMover : global::UnityEngine.MonoBehaviour
+using UnityEngine;
+
+public class TiltMover : MonoBehaviour
 {
-	public UnityEngine.Vector3 moveDirection;
+	public Vector3 moveDirection;
 	public float moveSpeed;
 	public TiltMover()
 	{
-		moveDirection = UnityEngine.Vector3.zero;
+		moveDirection = Vector3.zero;
 		moveSpeed = 0.01f;
 	}
 	public virtual void Update()
 	{
-		if(UnityEngine.Input.acceleration.x > 0.2f)
+		if(Input.acceleration.x > 0.2f)
 		{
-			moveDirection.x = UnityEngine.Input.acceleration.x;
+			moveDirection.x = Input.acceleration.x;
 			// Half strength: a reading of 0.6 moves 0.3 units this frame.
 			moveDirection.x = moveDirection.x / 2;
 			transform.Translate(moveDirection.x, 0f, 0f);
 		}
 		// Left needs a stronger tilt than right, so readings from -0.4 to 0.2 cause no movement.
-		if(UnityEngine.Input.acceleration.x < -0.4f)
+		if(Input.acceleration.x < -0.4f)
 		{
-			moveDirection.x = UnityEngine.Input.acceleration.x;
+			moveDirection.x = Input.acceleration.x;
 			moveDirection.x = moveDirection.x / 2;
 			transform.Translate(moveDirection.x, 0f, 0f);
 		}
